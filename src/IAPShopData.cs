@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class IAPShopData : ScriptableObject
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+
+    }
+}
