@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ITakeDamageMonster
+{
+    void GetHurt(int damage, Vector3 position, TypeDamagePlayer typeDamage);
+}

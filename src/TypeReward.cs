@@ -1,0 +1,8 @@
+public enum TypeReward
+{
+    Coin,
+    Gem,
+    FullHealth,
+    FullStamina,
+    SupportRocket
+}
