@@ -4,7 +4,7 @@ using UnityEngine;
 public static class AnalysisCollectionExtension
 {
     /// <summary>
-    /// The key is the value's ToString, so an enum member's name becomes the category.
+    /// The key is the value's ToString, so an enum member's name becomes the action.
     /// </summary>
     public static void RegistData<T>(T action, int value)
     {
@@ -63,15 +63,15 @@ public class AnalysisCollection : MonoBehaviour
     /// <summary>
     /// Values accumulate per key. Registering KILL 2 and then KILL 3 stores 5.
     /// </summary>
-    public void RegistData(string catetory, int value)
+    public void RegistData(string action, int value)
     {
-        if (!dataAnalysis.ContainsKey(catetory))
+        if (!dataAnalysis.ContainsKey(action))
         {
-            dataAnalysis.Add(catetory, value);
+            dataAnalysis.Add(action, value);
         }
         else
         {
-            dataAnalysis[catetory] += value;
+            dataAnalysis[action] += value;
         }
     }
 
