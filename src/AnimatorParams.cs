@@ -10,7 +10,7 @@ public static class AnimatorParams
         RandomIndex
     }
 
-    public static void SetTriggetStateTransition(Animator animator, AnimaParam param, int index)
+    public static void SetTriggerStateTransition(Animator animator, AnimaParam param, int index)
     {
         animator.SetInteger(param.ToString(), index);
     }

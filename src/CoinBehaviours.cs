@@ -8,7 +8,7 @@ public class CoinBehaviours : MonoBehaviour
     public TypeGUI typeGUI;
 
     private ParticleSystem particleSys;
-    private List<ParticleCollisionEvent> pars;
+    private List<ParticleCollisionEvent> collisionEvents;
     private int coinNumber;
 
     /// <summary>
@@ -18,7 +18,7 @@ public class CoinBehaviours : MonoBehaviour
     private void OnEnable()
     {
         particleSys = GetComponent<ParticleSystem>();
-        pars = new List<ParticleCollisionEvent>();
+        collisionEvents = new List<ParticleCollisionEvent>();
     }
 
     public void InitialCoin(int coinNumber)
@@ -28,13 +28,13 @@ public class CoinBehaviours : MonoBehaviour
 
     void OnParticleCollision(GameObject other)
     {
-        int numCollisionEvents = particleSys.GetCollisionEvents(other, pars);
+        int numCollisionEvents = particleSys.GetCollisionEvents(other, collisionEvents);
 
         // Only the first collision event of each call spawns a coin. It appears at that event's
         // intersection and carries the amount set by InitialCoin.
         if (numCollisionEvents > 0)
         {
-            CoinFly coinFly = SmartPool.Spawn(prefabCoin, pars[0].intersection, prefabCoin.transform.rotation).GetComponent<CoinFly>() ;
+            CoinFly coinFly = SmartPool.Spawn(prefabCoin, collisionEvents[0].intersection, prefabCoin.transform.rotation).GetComponent<CoinFly>() ;
             coinFly.Initial(coinNumber, typeGUI);
         }
     }

@@ -39,7 +39,7 @@ public class Pumpkin : MonoBehaviour
     private Animator anim;
     private RewardPlayerController rewardController;
 
-    private TypeReward intialTypeReward;
+    private TypeReward initialTypeReward;
 
     //process component
     private bool fromLeft;
@@ -53,19 +53,19 @@ public class Pumpkin : MonoBehaviour
     private float targetPosY;
     private float currentSpeedX;
     private float currentSpeedY;
-    private float screenProperty;
+    private float screenAspect;
 
     void Awake()
     {
         // The aspect ratio is read once in Awake, so a later resolution change is not picked up.
-        screenProperty = (float)Screen.width / (float)Screen.height;
+        screenAspect = (float)Screen.width / (float)Screen.height;
         anim = GetComponent<Animator>();
         rewardController = FindObjectOfType<RewardPlayerController>();
     }
 
     public void Initial(TypeReward typeReward)
     {
-        intialTypeReward = typeReward;
+        initialTypeReward = typeReward;
 
         // Coin and gem move faster than the other rewards. With the defaults, a gem's X range is
         // 2.5 to 4.5 and a coin's is 1.5 to 3.5. Any other type keeps the previous speeds and
@@ -113,8 +113,8 @@ public class Pumpkin : MonoBehaviour
         isActive = true;
 
         //get offset process
-        float maxPosX = Camera.main.transform.position.x + 3.6f * screenProperty + offset;
-        float minPosX = Camera.main.transform.position.x - 3.6f * screenProperty - offset;
+        float maxPosX = Camera.main.transform.position.x + 3.6f * screenAspect + offset;
+        float minPosX = Camera.main.transform.position.x - 3.6f * screenAspect - offset;
 
         //assign start position process
         fromLeft = (Random.Range(0, 2) > 0) ? true : false;
@@ -204,7 +204,7 @@ public class Pumpkin : MonoBehaviour
             effectFly.Stop();
             anim.SetTrigger("disappear");
             // Only coin and gem have a pickup effect.
-            switch (intialTypeReward)
+            switch (initialTypeReward)
             {
                 case TypeReward.Coin:
                     SmartPool.Spawn(effectPickUpCoin, transform.position, Quaternion.identity);
@@ -224,7 +224,7 @@ public class Pumpkin : MonoBehaviour
     /// </summary>
     IEnumerator PumpkinDeadProcess()
     {
-        rewardController.ActiveRewardKillPumpkin(intialTypeReward, this.transform.position);
+        rewardController.ActiveRewardKillPumpkin(initialTypeReward, this.transform.position);
 
         yield return new WaitForSeconds(3f);
         SmartPool.Despawn(gameObject);

@@ -12,6 +12,6 @@ public class RandomSubStateManchine : StateMachineBehaviour
     {
         base.OnStateMachineEnter(animator, stateMachinePathHash);
         int randomAnim = Random.Range(0, numberAnimationRandom);
-        AnimatorParams.SetTriggetStateTransition(animator, animParam, randomAnim);
+        AnimatorParams.SetTriggerStateTransition(animator, animParam, randomAnim);
     }
 }
