@@ -29,7 +29,7 @@ public class CoinFly : MonoBehaviour
         {
             if (arrConvert[i].typeGui == typeGUI)
             {
-                targetPosition = (Vector3)arrConvert[i].WorldPosition;
+                targetPosition = arrConvert[i].WorldPosition;
                 break;
             }
         }

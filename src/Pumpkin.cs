@@ -58,7 +58,7 @@ public class Pumpkin : MonoBehaviour
     void Awake()
     {
         // The aspect ratio is read once in Awake, so a later resolution change is not picked up.
-        screenAspect = (float)Screen.width / (float)Screen.height;
+        screenAspect = (float)Screen.width / Screen.height;
         anim = GetComponent<Animator>();
         rewardController = FindObjectOfType<RewardPlayerController>();
     }
@@ -117,7 +117,7 @@ public class Pumpkin : MonoBehaviour
         float minPosX = Camera.main.transform.position.x - 3.6f * screenAspect - offset;
 
         //assign start position process
-        fromLeft = (Random.Range(0, 2) > 0) ? true : false;
+        fromLeft = Random.Range(0, 2) > 0;
 
         startPosX = (fromLeft) ? maxPosX : minPosX;
         endPosX = (fromLeft) ? minPosX : maxPosX;
@@ -125,7 +125,7 @@ public class Pumpkin : MonoBehaviour
         //property process
         transform.position = new Vector3(startPosX, maxHeight + 1f);
 
-        isUp = (Random.Range(0, 2) > 0) ? true : false;
+        isUp = Random.Range(0, 2) > 0;
         targetPosY = (isUp) ? Random.Range(transform.position.y, maxHeight) : Random.Range(minHeight, transform.position.y);
         // The first leg uses a fixed X speed of 0.5 to 2. Later legs use the per-type X range.
         currentSpeedX = (fromLeft) ? -Random.Range(0.5f, 2f) : Random.Range(0.5f, 2f);
@@ -183,7 +183,7 @@ public class Pumpkin : MonoBehaviour
     private void RandomBehaviours()
     {
         //random y flow
-        isUp = (isUp) ? false : true;
+        isUp = !isUp;
         offsetRandom = Random.Range(0f, 1f);
         targetPosY = (isUp) ? Random.Range(transform.position.y + offsetRandom, maxHeight) : Random.Range(minHeight, transform.position.y - offsetRandom);
 
